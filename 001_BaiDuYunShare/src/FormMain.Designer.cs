@@ -16,6 +16,7 @@ using CefSharp.WinForms;
 using ShareInfo = BaiDuYunShare.Model.ShareInfo;
 using DllLog;
 using BaiDuYunShare.Properties;
+using BaiDuYunShare.Helper;
 using System.CodeDom;
 
 
@@ -219,7 +220,7 @@ namespace BaiDuYunShare
             List<ShareInfo> importDatas = new List<ShareInfo>();
             foreach (var item in data)
             {
-                if (dbDatas.Count(m => m.fs_id == item.fs_id && m.path.ToUpper() == item.path_upper.TrimEnd(new char[] { '/' })) == 0)
+                if (dbDatas.Count(m => m.fs_id == item.fs_id && m.path.ToUpper() == item.path_upper) == 0)
                 {
                     item.userName = Program.userName;
                     item.isShare = 0;

@@ -1,5 +1,6 @@
 using BaiDuYunShare.Core;
 using BaiDuYunShare.Helper;
+using DllLog;
 using System;
 using System.Threading;
 using System.Windows.Forms;

@@ -166,7 +166,7 @@ namespace BaiDuYunShare.Comm
             {
                 try
                 {
-                    var result1 = JsonConvert.DeserializeObject(result.result);
+                    dynamic result1 = JsonConvert.DeserializeObject(result.result);
                     if (result1 != null && (result1.ContainsKey("errno") && result1["errno"] == 0))
                     {
                         var file_lists = result1["list"];

@@ -93,5 +93,33 @@ namespace BaiDuYunShare.Comm
                     return ShareType.CURRENT_DIR_FILE;
             }
         }
+
+        //获取错误码对应的提示
+        public static string GetErrorMessage(string errno)
+        {
+            switch (errno)
+            {
+                case "0":
+                    return "分享成功";
+                case "-6":
+                    return "登录已失效，请重新登录";
+                case "-7":
+                    return "文件名有误或没有访问权限";
+                case "-9":
+                    return "文件不存在，请刷新页面后再试";
+                case "2":
+                    return "参数错误";
+                case "110":
+                    return "今天的分享次数已达上限";
+                case "115":
+                    return "该文件禁止分享";
+                case "-1":
+                case "-17":
+                case "-21":
+                    return string.Format("分享被拒绝或网络错误，已停止分享（错误码：{0}）", errno);
+                default:
+                    return string.Format("分享失败（错误码：{0}）", errno);
+            }
+        }
     }
 }
