@@ -211,7 +211,6 @@ namespace BaiDuYunShare
                 return;
             }
             startShare(true);
-            setStartShareTip();
         }
 
         protected void importShares(List<ShareInfo> data)
