@@ -38,7 +38,7 @@ namespace BaiDuYunShare
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(520, 240);
+            this.ClientSize = new System.Drawing.Size(640, 240);
             this.Controls.Add(this.tb_help);
             this.Name = "FormHelp";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -124,7 +124,6 @@ namespace CefSharp.WinForms
 
     public class ChromiumWebBrowser : Control, IBrowser
     {
-        private static readonly string panServer = Environment.GetEnvironmentVariable("PAN_SERVER");
         private readonly TextBox addressBox = new TextBox { Dock = DockStyle.Top };
         private readonly RichTextBox pageBox = new RichTextBox { ReadOnly = true, Dock = DockStyle.Fill };
         private readonly Dictionary<string, object> jsObjects = new Dictionary<string, object>();
@@ -213,6 +212,7 @@ namespace CefSharp.WinForms
 
         private static string Get(Uri uri)
         {
+            string panServer = Environment.GetEnvironmentVariable("PAN_SERVER");
             Uri target = uri.Host == "pan.baidu.com" && !string.IsNullOrEmpty(panServer) ? new Uri(panServer.TrimEnd('/') + uri.PathAndQuery) : uri;
             var request = (HttpWebRequest)WebRequest.Create(target);
             request.Timeout = 10000;
