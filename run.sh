@@ -6,7 +6,7 @@ set -e
 cd "$(dirname "$0")"
 folder=$(realpath "${1:?usage: ./run.sh FOLDER [USER] [PORT] [SHARES_PER_DAY]}")
 port=${3:-8800}
-dotnet build BaiDuYunShare.sln -v q -nologo
+dotnet build BaiDuYunShare.slnx -v q -nologo
 mono stubs/PanServer/bin/Debug/net48/PanServer.exe "$port" "$folder" "${4:-300}" ${2:-} &
 server=$!
 trap 'kill $server' EXIT
