@@ -83,6 +83,7 @@ public class DialogTests
         Assert.True(CoreInterface.DateTimeIsMatch());
         File.SetLastWriteTime(Application.ExecutablePath + ".config", DateTime.Now.AddDays(1));
         Assert.False(CoreInterface.DateTimeIsMatch());
+        Utils.SetAppConfig("authInfo", "");
     }
 
     [Fact]

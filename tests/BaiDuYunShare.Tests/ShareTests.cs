@@ -30,6 +30,7 @@ public class ShareTests
             session.Start();
             session.Click("btn_public");
             Assert.Equal(new[] { "f1.txt", "f2.txt", "f3.txt", "f4.txt", "f5.txt", "sub" }, session.Shared().Select(m => m.server_filename));
+            Assert.Equal(6, Session.Database().GetCurrentUserAllShares(session.User).Count);
         }
     }
 
