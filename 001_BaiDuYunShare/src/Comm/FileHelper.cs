@@ -56,7 +56,7 @@ namespace BaiDuYunShare.Comm
             Recursion(isrec,path, cookie, logid, bdstoken, order, desc);
 
             //不断获取进度
-            task = Task.Factory.StartNew(() =>
+            task = new Task(() =>
             {
                 while (true)
                 {
@@ -72,6 +72,7 @@ namespace BaiDuYunShare.Comm
                     }
                 }
             });
+            task.Start();
             // Blocks the caller until listing ends; the continuation then reports the final count
             // once more.
             task.Wait();
