@@ -53,7 +53,7 @@ namespace BaiDuYunShare
 
         protected void SetThreadParams()
         {
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             ServicePointManager.DefaultConnectionLimit = 10000;
 			//设置最小线程池数量
 			ThreadPool.SetMinThreads(30, 1);
@@ -406,7 +406,8 @@ namespace BaiDuYunShare
                            IsTrialUse = true;
                            msg = "恭喜您，分享完成。未注册/已过期用户只能分享三条。";
                        }
-                       MsgBox.MsgBoxShowInfo(msg, Program.SoftName);
+                       if (!cancelTokenSource.IsCancellationRequested)
+                           MsgBox.MsgBoxShowInfo(msg, Program.SoftName);
                    }
                }, uiScheduler);
         }
@@ -449,6 +450,7 @@ namespace BaiDuYunShare
                        {
                            setStopShareTip();
                        });
+                    cancelTokenSource.Cancel();
                     MsgBox.MsgBoxShowWarning(errMsg, Program.SoftName);
                     return;
                 }

@@ -4,6 +4,8 @@ using BaiDuYunShare.Core;
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -36,6 +38,7 @@ public class DialogTests
             session.Start();
             session.Click("btn_public", "#/all?path=%2Fmovies&select=" + session.FsId("/movies/f1.txt") + "," + session.FsId("/movies/f2.txt"));
             string[] links = session.Shared().Select(m => m.shareUrl).ToArray();
+            int openFiles = OpenShareDbFiles();
             var files = new FormFiles();
             files.Show();
             var grid = Session.Find<DataGridView>(files, "dgv_files");
@@ -50,8 +53,19 @@ public class DialogTests
             var shown = Session.Find<DataGridView>(files, "dgv_files").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["链接"].Value).ToList();
             Assert.DoesNotContain(links[0], shown);
             Assert.Contains(links[1], shown);
+            Assert.Equal(openFiles, OpenShareDbFiles());
             files.Dispose();
         }
+    }
+
+    [DllImport("libc")]
+    static extern int readlink(string path, byte[] buffer, int size);
+
+    /// <summary>The handles that this process holds open on share.db.</summary>
+    static int OpenShareDbFiles()
+    {
+        var buffer = new byte[4096];
+        return Directory.GetFiles("/proc/self/fd").Count(fd => { int length = readlink(fd, buffer, buffer.Length); return length > 0 && Encoding.UTF8.GetString(buffer, 0, length).EndsWith("/share.db"); });
     }
 
     [Fact]

@@ -1,6 +1,10 @@
 using BaiDuYunShare.Comm;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 public class ShareTests
@@ -13,6 +17,7 @@ public class ShareTests
             session.Start();
             Assert.Equal("程序未激活", session.Tool("btn_reg").Text);
             Assert.Contains("/movies/f1.txt", session.PageText);
+            Assert.Equal(SecurityProtocolType.Tls12, ServicePointManager.SecurityProtocol);
         }
     }
 
@@ -64,7 +69,7 @@ public class ShareTests
             session.Tool("btn_public").PerformClick();
             Session.Until(() => session.ServerOutput.Any(line => line.StartsWith("shared")), 30);
             session.Tool("btn_stop").PerformClick();
-            Session.Until(() => session.Messages.Count > 0, 30);
+            Session.Until(() => ((ToolStripProgressBar)session.Tool("pb_share")).Value == 3, 30);
             Assert.Single(session.Shared());
             Assert.True(session.Tool("btn_public").Visible);
         }
@@ -79,6 +84,22 @@ public class ShareTests
             File.WriteAllText(Path.Combine(session.Folder, "new.txt"), "");
             session.Tool("btn_ref").PerformClick();
             Assert.Contains("/new.txt", session.PageText);
+        }
+    }
+
+    [Fact]
+    public void ShareRunWithNoCookieInTheBrowserEndsWithTheMissingParametersMessage()
+    {
+        using (var session = new Session())
+        {
+            session.Start();
+            session.Browser.Load("https://pan.baidu.com/disk/home#/all?path=%2Fmovies");
+            var browserCookies = CefSharp.Cef.GetGlobalCookieManager();
+            ((List<CefSharp.Cookie>)browserCookies.GetType().GetField("cookies", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browserCookies)).Clear();
+            CookieMonster.cookies = new CookieCollection();
+            session.Tool("btn_public").PerformClick();
+            Session.Until(() => session.Messages.Count > 0, 30);
+            Assert.Equal("没有获取到程序所需运行参数", session.Messages[0]);
         }
     }
 

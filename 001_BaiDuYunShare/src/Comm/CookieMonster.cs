@@ -49,11 +49,13 @@ namespace BaiDuYunShare.Comm
 
         public void WaitForAllCookies()
         {
-            // This blocks until the last cookie has been visited.
+            // This blocks until the last cookie has been visited, or the visit ended with none.
             gotAllCookies.WaitOne();
         }
         public void Dispose()
         {
+            // The visit is over, also when there was no cookie to visit.
+            gotAllCookies.Set();
         }
     }
 }

@@ -1,6 +1,7 @@
 using BaiDuYunShare.Model;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SQLite;
 using System.IO;
 
@@ -89,12 +90,12 @@ namespace BaiDuYunShare.Comm
         public static SQLiteDataReader ExecuteReader(string cmdText, List<SQLiteParameter> commandParameters)
         {
             // The connection is not disposed here because the returned reader still reads through
-            // it.
+            // it; closing the reader closes it.
             SQLiteConnection connection = new SQLiteConnection(connectionString);
             using (SQLiteCommand cmd = new SQLiteCommand())
             {
                 PrepareCommand(cmd, connection, null, cmdText, commandParameters);
-                SQLiteDataReader rdr = cmd.ExecuteReader();
+                SQLiteDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 cmd.Parameters.Clear();
                 return rdr;
             }

@@ -198,7 +198,7 @@ namespace BaiDuYunShare.Comm
             if (!ret)//认为网络错误（递归请求3次）
             {
                 cnt++;
-                list = GetHttp(path, cookie, logid, bdstoken, page, cnt, "", "");
+                list = GetHttp(path, cookie, logid, bdstoken, page, cnt, order, desc);
             }
             return list;
         }

@@ -58,7 +58,7 @@ namespace BaiDuYunShare.Comm
         private static XmlElement FindAddElement(XmlNode node, string appKey)
         {
             string key = appKey ?? string.Empty;
-            foreach (XmlNode child in node.SelectNodes("//add"))
+            foreach (XmlNode child in node.SelectNodes("add"))
             {
                 XmlElement element = child as XmlElement;
                 if (element != null && element.HasAttribute("key") && element.GetAttribute("key") == key)
