@@ -10,7 +10,7 @@ dotnet build BaiDuYunShare.slnx -v q -nologo
 mono stubs/PanServer/bin/Debug/net48/PanServer.exe "$port" "$folder" "${4:-300}" ${2:-} &
 server=$!
 trap 'kill $server' EXIT
-bin=001_BaiDuYunShare/bin/Debug/net48
+bin=BaiDuYunShare/bin/Debug/net48
 sed -i "s#key=\"PanUrl\" value=\"[^\"]*\"#key=\"PanUrl\" value=\"http://127.0.0.1:$port\"#" $bin/BaiDuYunShare.exe.config
 export PAN_SERVER=http://127.0.0.1:$port
 if [ -n "$DISPLAY" ]; then mono $bin/BaiDuYunShare.exe; else xvfb-run -a mono $bin/BaiDuYunShare.exe; fi
