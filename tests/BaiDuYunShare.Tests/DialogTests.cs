@@ -38,9 +38,13 @@ public class DialogTests
             session.Start();
             session.Click("btn_public", "#/all?path=%2Fmovies&select=" + session.FsId("/movies/f1.txt") + "," + session.FsId("/movies/f2.txt"));
             string[] links = session.Shared().Select(m => m.shareUrl).ToArray();
+            // Connections an earlier test left for the finalizer are closed first.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             int openFiles = OpenShareDbFiles();
             var files = new FormFiles();
             files.Show();
+            Assert.Equal(openFiles, OpenShareDbFiles());
             var grid = Session.Find<DataGridView>(files, "dgv_files");
             grid.ClearSelection();
             files.Controls.OfType<ToolStrip>().Single().Items["btn_del"].PerformClick();
@@ -53,7 +57,6 @@ public class DialogTests
             var shown = Session.Find<DataGridView>(files, "dgv_files").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["链接"].Value).ToList();
             Assert.DoesNotContain(links[0], shown);
             Assert.Contains(links[1], shown);
-            Assert.Equal(openFiles, OpenShareDbFiles());
             files.Dispose();
         }
     }
