@@ -28,7 +28,7 @@ namespace BaiDuYunShare.Comm
         {
             // A fresh source is needed because a cancelled token stays cancelled; without it one
             // Stop would end every later run.
-            cancelTokenSource = new System.Threading.CancellationTokenSource();
+            cancelTokenSource = new CancellationTokenSource();
             Files.Clear();
             Tasks = new ConcurrentBag<Task>();
         }
@@ -90,21 +90,21 @@ namespace BaiDuYunShare.Comm
         /// <param name="logid"></param>
         /// <param name="bdstoken"></param>
         /// <returns></returns>
-        protected static List<ShareInfo> _getFiles(string path, string cookie, string logid, string bdstoken, string order,string desc)
+        protected static List<ShareInfo> GetDirFiles(string path, string cookie, string logid, string bdstoken, string order,string desc)
         {
             int page = 0;
             List<ShareInfo> list = new List<ShareInfo>();
             while (true)
             {
                 page++;
-                var _list = GetHttp(path, cookie, logid, bdstoken, page, 0, order, desc);
+                var pageFiles = GetHttp(path, cookie, logid, bdstoken, page, 0, order, desc);
                 lock (lockobj)
                 {
-                    list.AddRange(_list);
+                    list.AddRange(pageFiles);
                     // A page shorter than pageSize is taken as the last one. A folder holding an
                     // exact multiple of 1000 entries costs one more request that returns nothing.
                     // A page that failed all its attempts also ends paging here.
-                    if (_list.Count != pageSize)
+                    if (pageFiles.Count != pageSize)
                         break;
                 }
             }
@@ -120,7 +120,7 @@ namespace BaiDuYunShare.Comm
         /// <param name="bdstoken"></param>
         protected static void Recursion(bool isrec,string path, string cookie, string logid, string bdstoken, string order, string desc)
         {
-            var list = _getFiles(path, cookie, logid, bdstoken, order, desc);
+            var list = GetDirFiles(path, cookie, logid, bdstoken, order, desc);
             lock (lockobj) { Files.AddRange(list); }
 
             if (!isrec)
@@ -167,23 +167,23 @@ namespace BaiDuYunShare.Comm
             {
                 try
                 {
-                    dynamic result1 = JsonConvert.DeserializeObject(result.result);
-                    if (result1 != null && (result1.ContainsKey("errno") && result1["errno"] == 0))
+                    dynamic json = JsonConvert.DeserializeObject(result.result);
+                    if (json != null && (json.ContainsKey("errno") && json["errno"] == 0))
                     {
-                        var file_lists = result1["list"];
+                        var file_lists = json["list"];
                         foreach (var item in file_lists)
                         {
-                            string path1 = Convert.ToString(item.path);
+                            string parentPath = Convert.ToString(item.path);
                             // Keeps the folder part up to and including the last '/', so item.path
                             // + server_filename rebuilds the full path of a subfolder in
                             // Recursion.
-                            path1 = path1.Substring(0, path1.LastIndexOf('/') + 1);//去除文件名
+                            parentPath = parentPath.Substring(0, parentPath.LastIndexOf('/') + 1);//去除文件名
                             list.Add(new ShareInfo()
                             {
                                 fs_id = item.fs_id,
                                 isdir = item.isdir,
-                                path = path1,
-                                path_upper = path1.ToUpper(),
+                                path = parentPath,
+                                path_upper = parentPath.ToUpper(),
                                 server_filename = item.server_filename
                             });
                         }
@@ -216,8 +216,7 @@ namespace BaiDuYunShare.Comm
             // Reads the BAIDUID cookie and yields an empty value if it is absent. The current time
             // and Math.random are mixed in, so two calls with the same cookies give different ids.
             js.Append(@"function getCookie(e){var o,t;c=decodeURI;return cookie.length>0&&(o=cookie.indexOf(e+'='),-1!=o)?(o=o+e.length+1,t=cookie.indexOf(';',o),-1==t&&(t=cookie.length),c(cookie.substring(o,t))):''}function getLogID(){var name='BAIDUID';var u='ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/~！@#￥%……&';var d=/[\uD800-\uDBFF][\uDC00-\uDFFFF]|[^\x00-\x7F]/g;var f=String.fromCharCode;function l(e){var n;if(e.length<2){n=e.charCodeAt(0);return 128>n?e:2048>n?f(192|n>>>6)+f(128|63&n):f(224|n>>>12&15)+f(128|n>>>6&63)+f(128|63&n)}n=65536+1024*(e.charCodeAt(0)-55296)+(e.charCodeAt(1)-56320);return f(240|n>>>18&7)+f(128|n>>>12&63)+f(128|n>>>6&63)+f(128|63&n)}function g(e){return(e+''+Math.random()).replace(d,l)}function m(e){var n=[0,2,1][e.length%3];var t=e.charCodeAt(0)<<16|(e.length>1?e.charCodeAt(1):0)<<8|(e.length>2?e.charCodeAt(2):0);var o=[u.charAt(t>>>18),u.charAt(t>>>12&63),n>=2?'=':u.charAt(t>>>6&63),n>=1?'=':u.charAt(63&t)];return o.join('')}function h(e){return e.replace(/[\s\S]{1,3}/g,m)}function p(){return h(g((new Date()).getTime()))}function w(e,n){return n?p(String(e)).replace(/[+\/]/g,function(e){return'+'==e?'-':'_'}).replace(/=/g,''):p(String(e))}return w(getCookie(name))} getLogID();");
-            var logid = ctr.Eval(js.ToString());
-            return Convert.ToString(logid);
+            return Convert.ToString(ctr.Eval(js.ToString()));
         }
 
     }
