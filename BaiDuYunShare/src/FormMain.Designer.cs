@@ -17,19 +17,18 @@ using ShareInfo = BaiDuYunShare.Model.ShareInfo;
 using DllLog;
 using BaiDuYunShare.Properties;
 using BaiDuYunShare.Helper;
-using System.CodeDom;
 
 
 namespace BaiDuYunShare
 {
     partial class FormMain
     {
-        /// <summary>
-        /// 必需的设计器变量。
-        /// </summary>
         // 定义主窗口线程间通讯
         readonly TaskScheduler uiScheduler;
 
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
 
         public FormMain()
@@ -186,7 +185,6 @@ namespace BaiDuYunShare
 
         protected void setStopShareTip()
         {
-            lb_state.Text = "";
             lb_state.Text = "分享完成（结果请点击菜单中“分享记录”查看）";
             
             pb_share.Visible = false;
@@ -278,9 +276,9 @@ namespace BaiDuYunShare
 
         public void InitParams(string _dirPath, string _navName, string mybdstoken, dynamic fsids)
         {
-            dirPath = Convert.ToString(_dirPath);
+            dirPath = _dirPath;
 
-            if (Convert.ToString(_navName) != "全部文件")
+            if (_navName != "全部文件")
             {
                 this.InvokeOnUiThreadIfRequired(
                        () =>
@@ -319,9 +317,9 @@ namespace BaiDuYunShare
             string desc = Convert.ToInt32(Enum.Parse(typeof(DESCTYPE), Utils.GetAppConfig("ShareDesc"))).ToString();
 
             ShareType shareType = Utils.GetShareType();
-            bool ignoreDir = shareType.ToString().Contains("ALL_");
+            bool recursive = shareType.ToString().Contains("ALL_");
             FileHelper.Reset();
-            FileHelper.GetFiles(ignoreDir, dirPath, COOKIE, logid, MYBDSTOKEN, GetProcess, order, desc);
+            FileHelper.GetFiles(recursive, dirPath, COOKIE, logid, MYBDSTOKEN, GetProcess, order, desc);
             if (FileHelper.Files.Count == 0)
             {
                 this.InvokeOnUiThreadIfRequired(
@@ -441,8 +439,7 @@ namespace BaiDuYunShare
                     period = period
                 });
 
-                int errno = shareResult._errno;
-                string errMsg = Utils.GetErrorMessage(errno.ToString());
+                string errMsg = Utils.GetErrorMessage(shareResult._errno.ToString());
                 if (new int[] { -1, -9, -17, -21 }.Contains(shareResult._errno))
                 {
                     this.InvokeOnUiThreadIfRequired(
@@ -514,19 +511,19 @@ namespace BaiDuYunShare
 
         private void GetCookie()
         {
-            var cookie = Cef.GetGlobalCookieManager();
-            var visitor = new BaiDuYunShare.Comm.CookieMonster();
-            cookie.VisitAllCookies(visitor);
+            var cookieManager = Cef.GetGlobalCookieManager();
+            var visitor = new CookieMonster();
+            cookieManager.VisitAllCookies(visitor);
             visitor.WaitForAllCookies();
-            List<string> ls = new List<string>();
-            foreach (System.Net.Cookie item in BaiDuYunShare.Comm.CookieMonster.cookies)
+            List<string> pairs = new List<string>();
+            foreach (System.Net.Cookie item in CookieMonster.cookies)
             {
                 if (item.Name == "BDUSS" || (item.Name == "STOKEN" && item.Domain == ".pan.baidu.com"))
                 {
-                    ls.Add(string.Format("{0}={1}", item.Name, item.Value));
+                    pairs.Add(string.Format("{0}={1}", item.Name, item.Value));
                 }
             }
-            COOKIE = string.Join(";", ls.OrderByDescending(m => m).ToList());
+            COOKIE = string.Join(";", pairs.OrderByDescending(m => m));
         }
 
         private void btn_about_Click(object sender, EventArgs e)
@@ -557,7 +554,7 @@ namespace BaiDuYunShare
 
         public void ShareInit(string username)
         {
-            Program.userName = Convert.ToString(username);
+            Program.userName = username;
             CoreInterface.ExecuteShareInit(wb);
         }
 

@@ -10,7 +10,6 @@ using CefSharp.WinForms;
 using ShareInfo = BaiDuYunShare.Model.ShareInfo;
 using DllLog;
 using BaiDuYunShare.Properties;
-using System.CodeDom;
 
 
 namespace BaiDuYunShare
