@@ -26,12 +26,12 @@ namespace BaiDuYunShare
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.Automatic);
                 Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
                 AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
-                bool result;
-                // The mutex is held for the whole run, so a second copy sees result false and only
+                bool createdNew;
+                // The mutex is held for the whole run, so a second copy sees createdNew false and only
                 // warns. Global scope makes the check span all user sessions on the machine.
-                using (new Mutex(true, @"Global\" + Application.ProductName, out result))
+                using (new Mutex(true, @"Global\" + Application.ProductName, out createdNew))
                 {
-                    if (result)
+                    if (createdNew)
                     {
                         Application.EnableVisualStyles();
                         // The core object is created only in the first running copy, before the

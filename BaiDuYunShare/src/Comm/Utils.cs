@@ -26,10 +26,10 @@ namespace BaiDuYunShare.Comm
             }
             else
             {
-                XmlElement element1 = doc.CreateElement("add");
-                element1.SetAttribute("key", appKey);
-                element1.SetAttribute("value", appValue);
-                node.AppendChild(element1);
+                XmlElement newElement = doc.CreateElement("add");
+                newElement.SetAttribute("key", appKey);
+                newElement.SetAttribute("value", appValue);
+                node.AppendChild(newElement);
             }
             // Changes are written straight to disk on every call.
             doc.Save(Application.ExecutablePath + ".config");
