@@ -178,7 +178,7 @@ namespace BaiDuYunShare.Comm
         {
             // A connection that is already open, as in a batch, is reused rather than opened
             // again.
-            if (conn.State != System.Data.ConnectionState.Open)
+            if (conn.State != ConnectionState.Open)
             {
                 conn.Open();
             }

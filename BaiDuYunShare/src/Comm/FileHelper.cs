@@ -48,12 +48,12 @@ namespace BaiDuYunShare.Comm
         /// <param name="cookie"></param>
         /// <param name="logid"></param>
         /// <param name="bdstoken"></param>
-        public static void GetFiles(bool isrec,string path, string cookie, string logid, string bdstoken, Action<int> action, string order, string desc)
+        public static void GetFiles(bool recursive,string path, string cookie, string logid, string bdstoken, Action<int> action, string order, string desc)
         {
             Reset();
 
             //递归
-            Recursion(isrec,path, cookie, logid, bdstoken, order, desc);
+            Recursion(recursive,path, cookie, logid, bdstoken, order, desc);
 
             //不断获取进度
             task = new Task(() =>
@@ -118,12 +118,12 @@ namespace BaiDuYunShare.Comm
         /// <param name="cookie"></param>
         /// <param name="logid"></param>
         /// <param name="bdstoken"></param>
-        protected static void Recursion(bool isrec,string path, string cookie, string logid, string bdstoken, string order, string desc)
+        protected static void Recursion(bool recursive,string path, string cookie, string logid, string bdstoken, string order, string desc)
         {
             var list = GetDirFiles(path, cookie, logid, bdstoken, order, desc);
             lock (lockobj) { Files.AddRange(list); }
 
-            if (!isrec)
+            if (!recursive)
                 return;
             // An empty folder has no subfolders to queue.
             if (list.Count == 0)
@@ -139,7 +139,7 @@ namespace BaiDuYunShare.Comm
                 // lockobj.
                 var task = new Task(() =>
                 {
-                    Recursion(isrec,item.path + item.server_filename, cookie, logid, bdstoken, order, desc);
+                    Recursion(recursive,item.path + item.server_filename, cookie, logid, bdstoken, order, desc);
                 }, cancelTokenSource.Token, TaskCreationOptions.PreferFairness);
                 Tasks.Add(task);
                 task.Start();
